@@ -68,7 +68,7 @@ namespace Dalrovio.UI
             }
             _selectProcessListViewModel = new ProcessListViewModel();
             _aboutViewModel = new AboutViewModel();
-            CloseCommand = new SimpleCommand(CloseCommandImpl, null);
+            CloseCommand = new SimpleCommand<NavigationWindow>(CloseCommandImpl, null);
             MinimizeCommand = new SimpleCommand(MinimizeCommandImpl, null);
             CleanUpCommand = new SimpleCommand(CleanUpCommandImpl, null);
         }
@@ -101,9 +101,9 @@ namespace Dalrovio.UI
             WindowState = WindowState.Minimized;
         }
 
-        private void CloseCommandImpl()
+        private void CloseCommandImpl(NavigationWindow window)
         {
-            NavigationWindow.Instance.CloseWindow();
+            window.CloseWindow();
         }
 
         private void SceneLoaded(object sender, RoutedEventArgs e)

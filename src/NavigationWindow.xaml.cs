@@ -24,21 +24,23 @@ namespace Dalrovio.UI
         public NavigationWindow()
         {
             // These dictionaries merge into the application-wide resources, so the host's windows
-            // see them too. They are added again for each navigator window created.
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Images/Images.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/Border.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/Button.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/HeaderedContentControl.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/ItemsControl.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/TabControl.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/Expander.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/HeaderedContentControl.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Resources.xaml"));
+            // see them too, or into this window's own when the process has no Application. They
+            // are added again for each navigator window created.
+            ResourceDictionary resources = Application.Current == null ? Resources : Application.Current.Resources;
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Images/Images.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/Border.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/Button.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/HeaderedContentControl.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/ItemsControl.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/TabControl.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/Expander.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Style/HeaderedContentControl.xaml"));
+            resources.MergedDictionaries.Add(NavigatorHelpers.LoadResourceDictionary("/Dalrovio;component/Resources/Resources.xaml"));
             InitializeComponent();
             // Starts with no scene. ShowNavigator replaces this DataContext right after
             // construction.
             DataContext = new NavigationViewModel(null);
-            // The most recently created window becomes Instance, which the close command closes.
+            // The most recently created window becomes Instance.
             Instance = this;
             RecoverPosition();
         }
@@ -86,7 +88,7 @@ namespace Dalrovio.UI
             if (dispatcher.CheckAccess())
             {
                 // Only the first viewport found is followed.
-                var viewports = NavigatorHelpers.FindVisualChild<Viewport3D>(Application.Current.MainWindow, null).ToList();
+                var viewports = NavigatorHelpers.FindVisualChild<Viewport3D>(Application.Current == null ? null : Application.Current.MainWindow, null).ToList();
                 if (viewports.Count > 0)
                 {
                     ShowNavigator(viewports[0]);
@@ -114,11 +116,13 @@ namespace Dalrovio.UI
             // The simple name is everything before the first comma, e.g. "Dalrovio.Core" from
             // "Dalrovio.Core, Version=..., Culture=neutral".
             string name = args.Name.Split(',')[0];
-            if (ResolvableAssemblies.Any(name.Contains))
+            string path = Path.Combine(directory, name) + ".dll";
+            if (ResolvableAssemblies.Any(name.Contains) && File.Exists(path))
             {
-                return Assembly.LoadFile(Path.Combine(directory, name) + ".dll");
+                return Assembly.LoadFile(path);
             }
-            // Returning null leaves other assemblies to the runtime's normal resolution.
+            // Returning null leaves other assemblies, and names with no file here such as
+            // satellite resource assemblies, to the runtime's normal resolution.
             return null;
         }
 
@@ -126,7 +130,7 @@ namespace Dalrovio.UI
         {
             // If the navigator is the host's main window, the whole application shuts down.
             // Otherwise only this window closes.
-            if (Application.Current.MainWindow == this)
+            if (Application.Current != null && Application.Current.MainWindow == this)
             {
                 Application.Current.Shutdown();
                 return;

@@ -15,11 +15,11 @@ namespace Dalrovio.UI
 
         /// <summary>
         /// Every descendant of type T in the visual tree, depth first, through 2D and 3D visuals.
-        /// A null predicate accepts all.
+        /// A null predicate accepts all. A null parent has none.
         /// </summary>
         internal static IEnumerable<T> FindVisualChild<T>(DependencyObject parent, Func<T, bool> predicate) where T : DependencyObject
         {
-            int count = VisualTreeHelper.GetChildrenCount(parent);
+            int count = parent == null ? 0 : VisualTreeHelper.GetChildrenCount(parent);
             for (int i = 0; i < count; i++)
             {
                 DependencyObject child = VisualTreeHelper.GetChild(parent, i);
