@@ -23,7 +23,7 @@ namespace Dalrovio.UI
         private readonly CameraViewModel _cameraViewModel;
         private readonly ProcessListViewModel _selectProcessListViewModel;
         private readonly AboutViewModel _aboutViewModel;
-        private readonly IList<LightViewModelOfT> _lightViewModels = new ObservableCollection<LightViewModelOfT>();
+        private readonly IList<LightViewModel> _lightViewModels = new ObservableCollection<LightViewModel>();
         private WindowState _windowState;
         private bool _isShowingAbout;
         private bool _isShowingNavigator;
@@ -35,7 +35,7 @@ namespace Dalrovio.UI
             get { return _scene; }
         }
 
-        public IList<LightViewModelOfT> LightViewModels
+        public IList<LightViewModel> LightViewModels
         {
             get { return _lightViewModels; }
         }
@@ -83,7 +83,7 @@ namespace Dalrovio.UI
         {
             // Removes every light marker from the viewport, then resets camera rotation, position
             // and direction.
-            foreach (LightViewModelOfT lightViewModel in _lightViewModels)
+            foreach (LightViewModel lightViewModel in _lightViewModels)
             {
                 lightViewModel.Cleanup();
             }

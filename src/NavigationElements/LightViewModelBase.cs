@@ -3,7 +3,7 @@ using System.Windows.Media.Media3D;
 
 namespace Dalrovio.UI.NavigationElements
 {
-    internal abstract class LightViewModelBase<T> : LightViewModelOfT where T : Light
+    internal abstract class LightViewModelBase<T> : LightViewModel where T : Light
     {
         private readonly Color _stockColor;
         private readonly T _light;

@@ -3,7 +3,7 @@ namespace Dalrovio.UI.NavigationElements
     /// <summary>
     /// Non-generic base, so view models for every light type fit in one list.
     /// </summary>
-    internal abstract class LightViewModelOfT
+    internal abstract class LightViewModel
     {
         internal virtual void Cleanup()
         {
