@@ -28,10 +28,10 @@ namespace Dalrovio.UI.Main
 
         internal AboutViewModel()
         {
-            OpenLinkCommand = new SimpleCommand<Uri>(OnLinkCommandImpl, null);
+            OpenLinkCommand = new SimpleCommand<Uri>(OpenLinkCommandImpl, null);
         }
 
-        private void OnLinkCommandImpl(Uri uri)
+        private void OpenLinkCommandImpl(Uri uri)
         {
             // Passes the absolute URI to the shell, which opens it with the default handler for
             // its scheme.

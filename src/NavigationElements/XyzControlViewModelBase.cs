@@ -108,7 +108,7 @@ namespace Dalrovio.UI.NavigationElements
             RaiseValueChanged();
         }
 
-        private void ZplusCommandImpl()
+        private void ZPlusCommandImpl()
         {
             ApplyZMovement(ActualStep);
             RaiseValueChanged();
@@ -163,7 +163,7 @@ namespace Dalrovio.UI.NavigationElements
             _xMinusCommand = new SimpleCommand(XMinusCommandImpl, null);
             _yPlusCommand = new SimpleCommand(YPlusCommandImpl, null);
             _yMinusCommand = new SimpleCommand(YMinusCommandImpl, null);
-            _zPlusCommand = new SimpleCommand(ZplusCommandImpl, null);
+            _zPlusCommand = new SimpleCommand(ZPlusCommandImpl, null);
             _zMinusCommand = new SimpleCommand(ZMinusCommandImpl, null);
             _resetCommand = new SimpleCommand(ResetCommandImpl, null);
         }
