@@ -15,11 +15,9 @@ namespace Dalrovio.UI
     {
         public static IList<WindowInfo> GetRunningWpfWindows() 
         {
-            IList<WindowInfo> wpfWindows =
-                NativeMethods.ToplevelWindows.Select((ptr) => new WindowInfo(ptr)).Where(
+            return NativeMethods.ToplevelWindows.Select((ptr) => new WindowInfo(ptr)).Where(
                     (wi) => wi.IsValidProcess && !ProcessNamesToIgnore.Any(wi.OwningProcess.ProcessName.Contains)).DistinctBy(
                     (wi) => wi.OwningProcess.Id).ToList();
-            return wpfWindows;
         }
 
         private static readonly string[] ProcessNamesToIgnore = { "devenv", "Idle" };

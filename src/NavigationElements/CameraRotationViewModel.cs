@@ -29,7 +29,7 @@ namespace Dalrovio.UI.NavigationElements
             _appliedTransforms.Reverse();
             foreach (var transform in _appliedTransforms)
             {
-                ApplyRotation(new Vector3D(transform.Axis.X, transform.Axis.Y, transform.Axis.Z), -transform.Angle, updateRotationStack: false);
+                ApplyRotation(transform.Axis, -transform.Angle, updateRotationStack: false);
             }
             _appliedTransforms.Clear();
         }
@@ -74,11 +74,11 @@ namespace Dalrovio.UI.NavigationElements
 
         private void ApplyRotation(Vector3D vector3D, double angle, bool updateRotationStack = true)
         {
-            var relevantTransform = new AxisAngleRotation3D(vector3D, angle);
-            ApplyTransform(new RotateTransform3D { Rotation = relevantTransform });
+            var rotation = new AxisAngleRotation3D(vector3D, angle);
+            ApplyTransform(new RotateTransform3D { Rotation = rotation });
             if (updateRotationStack)
             {
-                _appliedTransforms.Add(relevantTransform);
+                _appliedTransforms.Add(rotation);
             }
         }
     
